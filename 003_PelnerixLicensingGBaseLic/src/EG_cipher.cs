@@ -8,6 +8,8 @@ namespace Pelnerix.Licensing.GBaseLic
 	internal partial class EG_cipher : Exception
 	{
 		#region Events and Fields
+		internal static d k;
+
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		protected internal new class d : __na21253d601aa31a4612b438b

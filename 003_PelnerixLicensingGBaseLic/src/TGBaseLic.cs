@@ -10,6 +10,13 @@ namespace Pelnerix.Licensing.GBaseLic
 {
     public partial class TGBaseLic : Component
     {
+        private bool FDisabled;
+        private TStringList FFields;
+        private TProductSignature FProductSignature;
+        private TLicenseKey FLicenseKey;
+        private TNotifyEvent FOnLicenseKeyChange;
+        private TNotifyEvent FOnProductSignatureChange;
+
         internal void Init()
         {
             FDisabled = false;

@@ -11,6 +11,10 @@ namespace Pelnerix.Licensing.GBaseLic
 	internal partial class TG_cipher : Component, IDisposable, __nf5c2e5201f92e8f1eee2e061, __n25f2fd84ce619450d147d096
 	{
 		#region Events and Fields
+		internal static c j;
+		private bool fInitialized;
+		private bool Disposed_;
+
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		protected internal new class c : __na21253d601aa31a4612b438b

@@ -43,8 +43,16 @@ namespace Pelnerix.Licensing.GBaseLic
         public string LicenseId;
     }
 
+    public enum TLicenseKeyKind : sbyte
+    {
+        lkUnknown,
+        lkFixedNone,
+        lkFixedHash,
+        lkVariableComplete
+    }
+
     // { EG_cipher }
-    internal class EG_cipher : Exception
+    internal partial class EG_cipher : Exception
     {
         /// <summary>
         /// These members hide the inherited ones with new rather than overriding them. A call
