@@ -33,27 +33,12 @@ namespace Borland.Delphi.System
 		}
 	}
 
-	// A class reference (metaclass): the type whose instances it stands for.
 	public class __na21253d601aa31a4612b438b
 	{
 		public RuntimeTypeHandle FInstanceTypeHandle;
 
 		public __na21253d601aa31a4612b438b()
 		{
-		}
-
-		internal static __na21253d601aa31a4612b438b Of(Type AType)
-		{
-			if (AType == null)
-				return null;
-			__na21253d601aa31a4612b438b result = new __na21253d601aa31a4612b438b();
-			result.FInstanceTypeHandle = AType.TypeHandle;
-			return result;
-		}
-
-		internal Type InstanceType
-		{
-			get { return Type.GetTypeFromHandle(FInstanceTypeHandle); }
 		}
 	}
 
@@ -71,6 +56,15 @@ namespace Borland.Delphi.System
 
 	public static class TObjectHelper
 	{
+		private static __na21253d601aa31a4612b438b ClassOf(Type AType)
+		{
+			if (AType == null)
+				return null;
+			__na21253d601aa31a4612b438b result = new __na21253d601aa31a4612b438b();
+			result.FInstanceTypeHandle = AType.TypeHandle;
+			return result;
+		}
+
 		public static void Free(object Self)
 		{
 			IDisposable disposable = Self as IDisposable;
@@ -80,12 +74,12 @@ namespace Borland.Delphi.System
 
 		public static __na21253d601aa31a4612b438b ClassType(object Self)
 		{
-			return __na21253d601aa31a4612b438b.Of(Self.GetType());
+			return ClassOf(Self.GetType());
 		}
 
 		public static string ClassName(__na21253d601aa31a4612b438b Self)
 		{
-			return Self.InstanceType.Name;
+			return ClassInfo(Self).Name;
 		}
 
 		public static bool ClassNameIs(__na21253d601aa31a4612b438b Self, string Name)
@@ -95,22 +89,22 @@ namespace Borland.Delphi.System
 
 		public static __na21253d601aa31a4612b438b ClassParent(__na21253d601aa31a4612b438b Self)
 		{
-			return __na21253d601aa31a4612b438b.Of(Self.InstanceType.BaseType);
+			return ClassOf(ClassInfo(Self).BaseType);
 		}
 
 		public static Type ClassInfo(__na21253d601aa31a4612b438b Self)
 		{
-			return Self.InstanceType;
+			return Type.GetTypeFromHandle(Self.FInstanceTypeHandle);
 		}
 
 		public static bool InheritsFrom(__na21253d601aa31a4612b438b Self, __na21253d601aa31a4612b438b AClass)
 		{
-			return AClass != null && AClass.InstanceType.IsAssignableFrom(Self.InstanceType);
+			return AClass != null && ClassInfo(AClass).IsAssignableFrom(ClassInfo(Self));
 		}
 
 		public static MemberInfo MethodAddress(__na21253d601aa31a4612b438b Self, string AName)
 		{
-			return Self.InstanceType.GetMethod(AName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
+			return ClassInfo(Self).GetMethod(AName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
 		}
 
 		public static string MethodName(__na21253d601aa31a4612b438b Self, MemberInfo ACode)
