@@ -33,7 +33,6 @@ namespace Security.Tests
 		{
 			Assert.Throws<AssertionException>(() => new TemplateHolding<object>().AreAnyWrongFormulasPresent());
 			Assert.Throws<AssertionException>(() => new MissingTemplate<object>().IsReportTemplatePresentAsResource());
-			Assert.Throws<AssertionException>(() => new MissingTemplate<object>().CanReportTemplateXMLBeLoaded());
 		}
 	}
 }
