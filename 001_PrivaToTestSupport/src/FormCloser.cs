@@ -8,6 +8,7 @@ namespace PrivaTo.TestSupport
 	{
 		private Form _form;
 		private int _delayInMs;
+		private bool _closePending;
 
 		public FormCloser(Form form, int delayInMs)
 		{
@@ -19,6 +20,12 @@ namespace PrivaTo.TestSupport
 
 		private void _form_Activated(object sender, EventArgs e)
 		{
+			// One close at a time: activated again before it closes, the form queues no second close.
+			if (_closePending)
+			{
+				return;
+			}
+			_closePending = true;
 			ThreadPool.QueueUserWorkItem(new WaitCallback(closeFormAfterDelay));
 		}
 
@@ -26,8 +33,21 @@ namespace PrivaTo.TestSupport
 		{
 			Thread.Sleep(_delayInMs);
 			// Close must run on the form's UI thread, so it is marshalled there. The delay sleeps
-			// a pool thread, not the UI.
-			_form.BeginInvoke(new MethodInvoker(_form.Close));
+			// a pool thread, not the UI. A form closed meanwhile has no window left to marshal to.
+			if (_form.IsHandleCreated)
+			{
+				_form.BeginInvoke(new MethodInvoker(closeForm));
+			}
+			else
+			{
+				_closePending = false;
+			}
+		}
+
+		private void closeForm()
+		{
+			_closePending = false;
+			_form.Close();
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Windows.Forms;
 using NUnit.Framework;
 using PrivaTo.TestSupport;
@@ -17,6 +18,33 @@ namespace Security.Tests
 			Application.Run(form);
 
 			Assert.IsTrue(form.IsDisposed);
+		}
+
+		[Test, Timeout(20000)]
+		public void ClosesEachShowingOnceWhenTheFormIsActivatedAgain()
+		{
+			Form form = new Form();
+			new FormCloser(form, 500);
+			int activations = 0;
+			// In its first showing a second window takes the focus and gives it back as it closes.
+			form.Activated += delegate
+			{
+				if (++activations == 1)
+				{
+					Form other = new Form();
+					other.Activated += delegate { other.Close(); };
+					other.Show();
+				}
+			};
+			form.ShowDialog();
+
+			// A close left over from the first showing would cut the second one short.
+			Stopwatch second = Stopwatch.StartNew();
+			form.ShowDialog();
+
+			Assert.Greater(activations, 2);
+			Assert.GreaterOrEqual(second.ElapsedMilliseconds, 500);
+			form.Dispose();
 		}
 	}
 }
