@@ -32,8 +32,10 @@ public abstract class TestReportTemplate
 	[Test]
 	public void IsReportTemplatePresentAsResource()
 	{
-		Stream stream = _ass.GetManifestResourceStream(this._resourceName);
-		Assert.IsNotNull(stream,"Could not find resource " + this._resourceName);
+		using (Stream stream = _ass.GetManifestResourceStream(this._resourceName))
+		{
+			Assert.IsNotNull(stream,"Could not find resource " + this._resourceName);
+		}
 	}
 	[Test]
 	public void CanReportTemplateXMLBeLoaded()
