@@ -49,7 +49,7 @@ namespace Pelnerix.Licensing.GBaseLic
 			// procedure UpdateRegistry(Register: Boolean; const ClassID, ProgID: string);
 			protected internal new virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID)
 			{
-				TComponentHelper.UpdateRegistry((__na21253d601aa31a4612b438b) (this), Register, ClassID, ProgID);
+				TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);
 			}
 		}
 		#endregion
@@ -79,10 +79,9 @@ namespace Pelnerix.Licensing.GBaseLic
 		{
 			if (fInitialized)
 				Burn();
-			int Size = 0;
 			// Key length is counted in bits, 8 per character, so a 16-character key gives 128. A
 			// null key counts as 0 and is rejected.
-			Size = ((Key != null) ? Key.Length : 0) << 3;
+			int Size = ((Key != null) ? Key.Length : 0) << 3;
 			// Accepted keys are 1 to 256 characters (8 to 2048 bits). Anything else throws before
 			// the cipher is marked initialised.
 			if ((Size <= 0) || ((Size & 3) != 0) || (Size > 2048))
@@ -193,7 +192,7 @@ namespace Pelnerix.Licensing.GBaseLic
 			if ((Size % BlockSize) != 0)
 			{
 				// The final block is resized to the remainder, so Encrypt sees exactly the
-				// leftover length (3616 in the example above) rather than a padded 8192.
+				// leftover length rather than a padded 8192.
 				Array.Resize(ref Plaintext, (int)(Size % BlockSize));
 				Array.Resize(ref Cyphertext, (int)(Size % BlockSize));
 				
@@ -303,7 +302,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		/// </summary>
 		public virtual string EncryptString([In] string Str)
 		{
-			int i = 0, j = 0, k = 0;
+			int i = 0, k = 0;
 			string Res = null;
 			byte[] B = null;
 			byte[] C = null;
@@ -317,7 +316,7 @@ namespace Pelnerix.Licensing.GBaseLic
 			k = ((B != null) ? B.Length : 0) - 1;
 			for (i = 0; i <= k; i++)
 			{
-				B[i] = (byte)Str[((i + 1) - 1)];
+				B[i] = (byte)Str[i];
 			}
 			
 			// C is preallocated to the input length. An override that resizes it changes the
@@ -338,7 +337,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		/// </summary>
 		public virtual string DecryptString([In] string Str)
 		{
-			int i = 0, j = 0, k = 0;
+			int i = 0, k = 0;
 			string Res = null;
 			byte[] B = null;
 			byte[] C = null;
@@ -349,7 +348,7 @@ namespace Pelnerix.Licensing.GBaseLic
 			k = ((B != null) ? B.Length : 0) - 1;
 			for (i = 0; i <= k; i++)
 			{
-				B[i] = (byte)Str[((i + 1) - 1)];
+				B[i] = (byte)Str[i];
 			}
 			
 			Decrypt(B, ref C);
@@ -368,7 +367,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		/// </summary>
 		public TG_cipher(System.ComponentModel.Component AOwner) : base()
 		{
-			TComponentHelper.Create((Component) (this), AOwner);
+			TComponentHelper.Create(this, AOwner);
 
 			Burn();
 		}
@@ -394,7 +393,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		[return: TComponentName]
 		protected internal string GetName()
 		{
-			return TComponentHelper.GetName((System.ComponentModel.Component) (this));
+			return TComponentHelper.GetName(this);
 		}
 		[return: TComponentName]
 		[SpecialName]
@@ -405,7 +404,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual void SetName([In] [TComponentName] string NewName)
 		{
-			TComponentHelper.SetName((System.ComponentModel.Component) (this), NewName);
+			TComponentHelper.SetName(this, NewName);
 		}
 		
 		void __nf5c2e5201f92e8f1eee2e061.SetName(string NewName)
@@ -421,14 +420,14 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		public bool stored_Name()
 		{
-			return TComponentHelper.stored_Name((System.ComponentModel.Component) (this));
+			return TComponentHelper.stored_Name(this);
 		}
 
 		// property Tag: Variant read GetTag write SetTag
 		[return: Borland.Vcl.Variants.Variant]
 		protected internal object GetTag()
 		{
-			return TComponentHelper.GetTag((System.ComponentModel.Component) (this));
+			return TComponentHelper.GetTag(this);
 		}
 		[Borland.Vcl.Variants.Variant]
 		[BrowsableAttribute(true)]
@@ -442,17 +441,17 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal void SetTag([Borland.Vcl.Variants.Variant] object Value)
 		{
-			TComponentHelper.SetTag((System.ComponentModel.Component) (this), Value);
+			TComponentHelper.SetTag(this, Value);
 		}
 		
 		protected internal void ChangeName([In] [TComponentName] string NewName)
 		{
-			TComponentHelper.ChangeName((System.ComponentModel.Component) (this), NewName);
+			TComponentHelper.ChangeName(this, NewName);
 		}
 		
 		protected internal virtual void DefineProperties(TFiler Filer)
 		{
-			TComponentHelper.DefineProperties((System.ComponentModel.Component) (this), Filer);
+			TComponentHelper.DefineProperties(this, Filer);
 		}
 		
 		void __n25f2fd84ce619450d147d096.DefineProperties(TFiler Filer)
@@ -462,7 +461,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual void GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root)
 		{
-			TComponentHelper.GetChildren((System.ComponentModel.Component) (this), Proc, Root);
+			TComponentHelper.GetChildren(this, Proc, Root);
 		}
 		
 		void __nf5c2e5201f92e8f1eee2e061.GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root)
@@ -472,7 +471,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual System.ComponentModel.Component GetChildOwner()
 		{
-			return TComponentHelper.GetChildOwner((System.ComponentModel.Component) (this));
+			return TComponentHelper.GetChildOwner(this);
 		}
 		
 		System.ComponentModel.Component __nf5c2e5201f92e8f1eee2e061.GetChildOwner()
@@ -482,7 +481,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual System.ComponentModel.Component GetChildParent()
 		{
-			return TComponentHelper.GetChildParent((System.ComponentModel.Component) (this));
+			return TComponentHelper.GetChildParent(this);
 		}
 		
 		System.ComponentModel.Component __nf5c2e5201f92e8f1eee2e061.GetChildParent()
@@ -492,7 +491,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual System.MarshalByRefObject GetOwner()
 		{
-			return TComponentHelper.GetOwner((System.ComponentModel.Component) (this));
+			return TComponentHelper.GetOwner(this);
 		}
 		
 		System.MarshalByRefObject __n25f2fd84ce619450d147d096.GetOwner()
@@ -502,17 +501,17 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal TComponentSite GetSiteObject()
 		{
-			return TComponentHelper.GetSiteObject((System.ComponentModel.Component) (this));
+			return TComponentHelper.GetSiteObject(this);
 		}
 		
 		protected internal void HandleDisposed(object Sender, System.EventArgs Args)
 		{
-			TComponentHelper.HandleDisposed((System.ComponentModel.Component) (this), Sender, Args);
+			TComponentHelper.HandleDisposed(this, Sender, Args);
 		}
 		
 		protected internal virtual void Loaded()
 		{
-			TComponentHelper.Loaded((System.ComponentModel.Component) (this));
+			TComponentHelper.Loaded(this);
 		}
 		
 		void __nf5c2e5201f92e8f1eee2e061.Loaded()
@@ -522,7 +521,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual void Notification(System.ComponentModel.Component AComponent, TOperation Operation)
 		{
-			TComponentHelper.Notification((System.ComponentModel.Component) (this), AComponent, Operation);
+			TComponentHelper.Notification(this, AComponent, Operation);
 		}
 		
 		void __nf5c2e5201f92e8f1eee2e061.Notification(System.ComponentModel.Component AComponent, TOperation Operation)
@@ -532,7 +531,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual void PaletteCreated()
 		{
-			TComponentHelper.PaletteCreated((System.ComponentModel.Component) (this));
+			TComponentHelper.PaletteCreated(this);
 		}
 		
 		void __nf5c2e5201f92e8f1eee2e061.PaletteCreated()
@@ -542,7 +541,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual void ReadState(TReader Reader)
 		{
-			TComponentHelper.ReadState((System.ComponentModel.Component) (this), Reader);
+			TComponentHelper.ReadState(this, Reader);
 		}
 		
 		void __nf5c2e5201f92e8f1eee2e061.ReadState(TReader Reader)
@@ -552,27 +551,27 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal void SetAncestor(bool Value)
 		{
-			TComponentHelper.SetAncestor((System.ComponentModel.Component) (this), Value);
+			TComponentHelper.SetAncestor(this, Value);
 		}
 		
 		protected internal void SetDesigning(bool Value, [DefaultParameterValue(true)] bool SetChildren)
 		{
-			TComponentHelper.SetDesigning((System.ComponentModel.Component) (this), Value, SetChildren);
+			TComponentHelper.SetDesigning(this, Value, SetChildren);
 		}
 		
 		protected internal void SetInline(bool Value)
 		{
-			TComponentHelper.SetInline((System.ComponentModel.Component) (this), Value);
+			TComponentHelper.SetInline(this, Value);
 		}
 		
 		protected internal void SetDesignInstance(bool Value)
 		{
-			TComponentHelper.SetDesignInstance((System.ComponentModel.Component) (this), Value);
+			TComponentHelper.SetDesignInstance(this, Value);
 		}
 		
 		protected internal virtual void SetChildOrder(System.ComponentModel.Component Child, int Order)
 		{
-			TComponentHelper.SetChildOrder((System.ComponentModel.Component) (this), Child, Order);
+			TComponentHelper.SetChildOrder(this, Child, Order);
 		}
 		
 		void __nf5c2e5201f92e8f1eee2e061.SetChildOrder(System.ComponentModel.Component Child, int Order)
@@ -582,7 +581,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual void Updating()
 		{
-			TComponentHelper.Updating((System.ComponentModel.Component) (this));
+			TComponentHelper.Updating(this);
 		}
 		
 		void __nf5c2e5201f92e8f1eee2e061.Updating()
@@ -592,7 +591,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual void Updated()
 		{
-			TComponentHelper.Updated((System.ComponentModel.Component) (this));
+			TComponentHelper.Updated(this);
 		}
 		
 		void __nf5c2e5201f92e8f1eee2e061.Updated()
@@ -602,7 +601,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual void ValidateRename(System.ComponentModel.Component AComponent, [In] string CurName, [In] string NewName)
 		{
-			TComponentHelper.ValidateRename((System.ComponentModel.Component) (this), AComponent, CurName, NewName);
+			TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 		}
 		
 		void __nf5c2e5201f92e8f1eee2e061.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName)
@@ -612,7 +611,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual void ValidateContainer(System.ComponentModel.Component AComponent)
 		{
-			TComponentHelper.ValidateContainer((System.ComponentModel.Component) (this), AComponent);
+			TComponentHelper.ValidateContainer(this, AComponent);
 		}
 		
 		void __nf5c2e5201f92e8f1eee2e061.ValidateContainer(System.ComponentModel.Component AComponent)
@@ -622,7 +621,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual void ValidateInsert(System.ComponentModel.Component AComponent)
 		{
-			TComponentHelper.ValidateInsert((System.ComponentModel.Component) (this), AComponent);
+			TComponentHelper.ValidateInsert(this, AComponent);
 		}
 		
 		void __nf5c2e5201f92e8f1eee2e061.ValidateInsert(System.ComponentModel.Component AComponent)
@@ -632,7 +631,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual void WriteState(TWriter Writer)
 		{
-			TComponentHelper.WriteState((System.ComponentModel.Component) (this), Writer);
+			TComponentHelper.WriteState(this, Writer);
 		}
 		
 		void __nf5c2e5201f92e8f1eee2e061.WriteState(TWriter Writer)
@@ -642,82 +641,82 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		public void DestroyComponents()
 		{
-			TComponentHelper.DestroyComponents((System.ComponentModel.Component) (this));
+			TComponentHelper.DestroyComponents(this);
 		}
 		
 		public void Destroying()
 		{
-			TComponentHelper.Destroying((System.ComponentModel.Component) (this));
+			TComponentHelper.Destroying(this);
 		}
 		
 		public virtual bool ExecuteAction(TBasicAction Action)
 		{
-			return TComponentHelper.ExecuteAction((System.ComponentModel.Component) (this), Action);
+			return TComponentHelper.ExecuteAction(this, Action);
 		}
 		
 		public System.ComponentModel.Component FindComponent([In] string AName)
 		{
-			return TComponentHelper.FindComponent((System.ComponentModel.Component) (this), AName);
+			return TComponentHelper.FindComponent(this, AName);
 		}
 		
 		public void FreeNotification(System.ComponentModel.Component AComponent)
 		{
-			TComponentHelper.FreeNotification((System.ComponentModel.Component) (this), AComponent);
+			TComponentHelper.FreeNotification(this, AComponent);
 		}
 		
 		public void RemoveFreeNotification(System.ComponentModel.Component AComponent)
 		{
-			TComponentHelper.RemoveFreeNotification((System.ComponentModel.Component) (this), AComponent);
+			TComponentHelper.RemoveFreeNotification(this, AComponent);
 		}
 		
 		public virtual System.ComponentModel.Component GetParentComponent()
 		{
-			return TComponentHelper.GetParentComponent((System.ComponentModel.Component) (this));
+			return TComponentHelper.GetParentComponent(this);
 		}
 		
 		public virtual string GetNamePath()
 		{
-			return TComponentHelper.GetNamePath((System.ComponentModel.Component) (this));
+			return TComponentHelper.GetNamePath(this);
 		}
 		
 		public virtual bool HasParent()
 		{
-			return TComponentHelper.HasParent((System.ComponentModel.Component) (this));
+			return TComponentHelper.HasParent(this);
 		}
 		
 		public void InsertComponent(System.ComponentModel.Component AComponent)
 		{
-			TComponentHelper.InsertComponent((System.ComponentModel.Component) (this), AComponent);
+			TComponentHelper.InsertComponent(this, AComponent);
 		}
 		
 		public void RemoveComponent(System.ComponentModel.Component AComponent)
 		{
-			TComponentHelper.RemoveComponent((System.ComponentModel.Component) (this), AComponent);
+			TComponentHelper.RemoveComponent(this, AComponent);
 		}
 		
 		public virtual void SetParentComponent(System.ComponentModel.Component Value)
 		{
-			TComponentHelper.SetParentComponent((System.ComponentModel.Component) (this), Value);
+			TComponentHelper.SetParentComponent(this, Value);
 		}
 		
 		public void SetSubComponent(bool IsSubComponent)
 		{
-			TComponentHelper.SetSubComponent((System.ComponentModel.Component) (this), IsSubComponent);
+			TComponentHelper.SetSubComponent(this, IsSubComponent);
 		}
 		
 		public virtual bool UpdateAction(TBasicAction Action)
 		{
-			return TComponentHelper.UpdateAction((System.ComponentModel.Component) (this), Action);
+			return TComponentHelper.UpdateAction(this, Action);
 		}
 		
 		public bool IsImplementorOf([In] object I)
 		{
-			return TComponentHelper.IsImplementorOf((System.ComponentModel.Component) (this), I);
+			return TComponentHelper.IsImplementorOf(this, I);
 		}
 		
 		public bool ReferenceInterface([In] object I, TOperation Operation)
 		{
-			return TComponentHelper.ReferenceInterface((System.ComponentModel.Component) (this), I, Operation);
+			return TComponentHelper.ReferenceInterface(this, I, Operation);
 		}
 		
 		// procedure ChangeComponentName(var Instance: TComponent, const NewName: string);
@@ -733,7 +732,7 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		protected internal virtual void AssignTo(System.MarshalByRefObject Dest)
 		{
-			TPersistentHelper.AssignTo((System.MarshalByRefObject) (this), Dest);
+			TPersistentHelper.AssignTo(this, Dest);
 		}
 		
 		void __n25f2fd84ce619450d147d096.AssignTo(System.MarshalByRefObject Dest)
@@ -743,12 +742,12 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		public virtual void Assign(System.MarshalByRefObject Source)
 		{
-			TPersistentHelper.Assign((System.MarshalByRefObject) (this), Source);
+			TPersistentHelper.Assign(this, Source);
 		}
 		
 		public virtual IDesignerNotify GetRootDesigner()
 		{
-			return TPersistentHelper.GetRootDesigner((System.MarshalByRefObject) (this));
+			return TPersistentHelper.GetRootDesigner(this);
 		}
 
 		/// <summary>
@@ -756,13 +755,13 @@ namespace Pelnerix.Licensing.GBaseLic
 		/// </summary>
 		public void Free()
 		{
-			TObjectHelper.Free((object) (this));
+			TObjectHelper.Free(this);
 		}
 		
 		[return: TAliasType(typeof(TClass))]
 		public __na21253d601aa31a4612b438b ClassType()
 		{
-			return TObjectHelper.ClassType((object) (this));
+			return TObjectHelper.ClassType(this);
 		}
 		
 		// class function ClassName(Self: TClass): string;
@@ -810,13 +809,13 @@ namespace Pelnerix.Licensing.GBaseLic
 		
 		public object FieldAddress([In] string AName)
 		{
-			return TObjectHelper.FieldAddress((object) (this), AName);
+			return TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		// procedure Dispatch(var Message);
 		public void Dispatch(ref object Message)
 		{
-			TObjectHelper.Dispatch((object) (this), ref Message);
+			TObjectHelper.Dispatch(this, ref Message);
 		}
 	}
 }
