@@ -48,7 +48,7 @@ namespace Pelnerix.Licensing.GBaseLic
       System.Array.Resize(ref idx, input.Length);
       for (i = 0, imax__ = ((idx != null) ? idx.Length : 0) - 1; i <= imax__; i++)
       {
-        idx[i] = Borland.Delphi.System.Unit.Pos(Borland.Delphi.System.Unit.__n52585a4b315c98648166f32b(input[i + 1 - 1]), Base32Str) - 1;
+        idx[i] = Borland.Delphi.System.Unit.Pos(Borland.Delphi.System.Unit.__n52585a4b315c98648166f32b(input[i]), Base32Str) - 1;
       }
       val = 0;
       for (j = 0; j <= (((idx != null) ? idx.Length : 0) / 8) - 1; j++)
@@ -96,13 +96,13 @@ namespace Pelnerix.Licensing.GBaseLic
 
         for (i = 0, imax__ = p - 1; i <= imax__; i++)
         {
-          tmpbuf[i] = (byte)(input[i + 1 - 1]);
+          tmpbuf[i] = (byte)input[i];
         }
 
 
         i = 0;
         j = 0;
-        for (imax__ = ((p / 3) - 1 + 1) - 1; imax__ >= 0; imax__--)
+        for (imax__ = (p / 3) - 1; imax__ >= 0; imax__--)
         {
           outbuf[j + 0] = B64[tmpbuf[i] >> 2];
           outbuf[j + 1] = B64[((tmpbuf[i] & 3) << 4) + (tmpbuf[i + 1] >> 4)];
@@ -167,7 +167,7 @@ namespace Pelnerix.Licensing.GBaseLic
 
         for (i = 0, imax__ = p - 1; i <= imax__; i++)
         {
-          inbuf[i] = (byte)(input[i + 1 - 1]);
+          inbuf[i] = (byte)input[i];
         }
 
 
@@ -351,7 +351,7 @@ namespace Pelnerix.Licensing.GBaseLic
       int _tmp, Result;
     
       InitCrc32();
-      Result = Seed; for (int i = 1, imax__ = (S != null) ? S.Length : 0; i <= imax__; i = unchecked((int)(uint)i + 1))
+      Result = Seed; for (int i = 1, imax__ = (S != null) ? S.Length : 0; i <= imax__; i++)
       {
       
         _tmp = (int)((uint)Result >> 8);
@@ -391,7 +391,7 @@ namespace Pelnerix.Licensing.GBaseLic
       result = "";
       for (i = 0; i < 8; i++)
       {
-        str[i] = (char)(mangled[i + 1 - 1]);
+        str[i] = mangled[i];
       }
       r = Borland.Vcl.SysUtils.Unit.AnsiPos(Borland.Delphi.System.Unit.__n52585a4b315c98648166f32b(str[0]), Alphabet);
       for (j = 0; j < 4; j++)
@@ -417,7 +417,7 @@ namespace Pelnerix.Licensing.GBaseLic
       result = "";
       for (i = 0; i < 8; i++)
       {
-        str[i] = (char)(mangled[i + 1 - 1]);
+        str[i] = mangled[i];
       }
       r = Borland.Vcl.SysUtils.Unit.AnsiPos(Borland.Delphi.System.Unit.__n52585a4b315c98648166f32b(str[0]), Alphabet);
       for (j = 4; j < 8; j++)
@@ -458,5 +458,5 @@ namespace Pelnerix.Licensing.GBaseLic
     public static void l()
     {
     }
-  } // ClassDef 
-} // NameSp 
+  }
+}
