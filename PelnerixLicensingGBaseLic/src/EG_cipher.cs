@@ -8,25 +8,25 @@ namespace Pelnerix.Licensing.GBaseLic
 	internal partial class EG_cipher : Exception
 	{
 		#region Events and Fields
-		internal static d k;
+		internal static MetaClass ClassRef;
 
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		protected internal new class d : __na21253d601aa31a4612b438b
+		protected internal new class MetaClass : __na21253d601aa31a4612b438b
 		{
 			#region Initialization
 			/// <summary>
-			/// The static constructor assigns k and forces EG_cipher's static constructor, so the
-			/// class is ready before it is thrown.
+			/// The static constructor assigns ClassRef and forces EG_cipher's static constructor, so
+			/// the class is ready before it is thrown.
 			/// </summary>
-			static d()
+			static MetaClass()
 			{
-				k = new EG_cipher.d();
+				ClassRef = new EG_cipher.MetaClass();
 				
 				RuntimeHelpers.RunClassConstructor(typeof(EG_cipher).TypeHandle);
 			}
 			
-			public d() : base()
+			public MetaClass() : base()
 			{
 				FInstanceTypeHandle = typeof(EG_cipher).TypeHandle;
 			}

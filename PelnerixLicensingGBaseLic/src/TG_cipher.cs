@@ -11,27 +11,27 @@ namespace Pelnerix.Licensing.GBaseLic
 	internal partial class TG_cipher : Component, IDisposable, __nf5c2e5201f92e8f1eee2e061, __n25f2fd84ce619450d147d096
 	{
 		#region Events and Fields
-		internal static c j;
+		internal static MetaClass ClassRef;
 		private bool fInitialized;
 		private bool Disposed_;
 
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		protected internal new class c : __na21253d601aa31a4612b438b
+		protected internal new class MetaClass : __na21253d601aa31a4612b438b
 		{
 			#region Initialization
 			/// <summary>
-			/// The static constructor assigns j and then forces TG_cipher's own static constructor
-			/// to run, so the class is fully set up before use.
+			/// The static constructor assigns ClassRef and then forces TG_cipher's own static
+			/// constructor to run, so the class is fully set up before use.
 			/// </summary>
-			static c()
+			static MetaClass()
 			{
-				j = new TG_cipher.c();
+				ClassRef = new TG_cipher.MetaClass();
 				
 				RuntimeHelpers.RunClassConstructor(typeof(TG_cipher).TypeHandle);
 			}
 			
-			public c() : base()
+			public MetaClass() : base()
 			{
 				// Binds this class reference to TG_cipher's runtime type.
 				FInstanceTypeHandle = typeof(TG_cipher).TypeHandle;
@@ -765,44 +765,44 @@ namespace Pelnerix.Licensing.GBaseLic
 		}
 		
 		// class function ClassName(Self: TClass): string;
-		public static string ClassName(c Self)
+		public static string ClassName(MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		// class function ClassNameIs(Self: TClass; const Name: string): Boolean;
-		public static bool ClassNameIs(c Self, [In] string Name)
+		public static bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		// class function ClassParent(Self: TClass): TClass;
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(c Self)
+		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		
 		// class function ClassInfo(Self: TClass): Pointer;
-		public static System.Type ClassInfo(c Self)
+		public static System.Type ClassInfo(MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
 		// class function InheritsFrom(Self: TClass; AClass: TClass): Boolean;
-		public static bool InheritsFrom(c Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		// class function MethodAddress(Self: TClass; const Name: string): Pointer;
-		public static System.Reflection.MemberInfo MethodAddress(c Self, [In] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		// class function MethodName(Self: TClass; Address: Pointer): string;
-		public static string MethodName(c Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}

@@ -453,9 +453,9 @@ namespace Pelnerix.Licensing.GBaseLic
       RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Variants.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.StrUtils.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Windows.Unit).TypeHandle);
-      l();
+      Initialization();
     }
-    public static void l()
+    public static void Initialization()
     {
     }
   }
