@@ -178,9 +178,9 @@ namespace PrivaTo.TestSupport
 					bool ignoreMember = false;
 					// These names are constructors, delegate methods and framework overrides or
 					// accessors, which keep their names even when renamable.
-					foreach(string memeberName in this.MEMBER_NAMES_TO_IGNORE)
+					foreach(string memberName in this.MEMBER_NAMES_TO_IGNORE)
 					{
-						if(memberInfo.Name == memeberName)
+						if(memberInfo.Name == memberName)
 						{
 							ignoreMember = true;
 							break;
