@@ -71,8 +71,8 @@ public abstract class TestReportTemplate
 			string xmlstring = reader.ReadToEnd();
 			// Plain substring search over the raw text; the unsigned reference differs from
 			// SIGNED_REF only in its PublicKeyToken.
-			int notSignedNonce = xmlstring.IndexOf(UNSIGNED_REF);
-			Assert.IsTrue(notSignedNonce < 0,"UNSIGNED_REF found in resource " + this._resourceName);
+			int indexOfUnsignedRef = xmlstring.IndexOf(UNSIGNED_REF);
+			Assert.IsTrue(indexOfUnsignedRef < 0,"UNSIGNED_REF found in resource " + this._resourceName);
 		}
 	}
 	[Test]
